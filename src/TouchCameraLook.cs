@@ -1,0 +1,30 @@
+using UnityEngine;
+
+
+/// Lean example script.
+/**
+ * Rotates the camera.
+ **/
+public class TouchCameraLook : TouchCameraBase 
+{
+	private Camera cam;
+
+
+	void Start()
+	{
+		cam = GetComponent<Camera>();
+		// Zoom is the field of view here, so min/max zoom are degrees.
+		zoom = cam.fieldOfView;
+
+		updateBase = ThisUpdate;
+	}
+
+
+	void ThisUpdate()
+	{
+		rotation.x += movement.y;
+		rotation.y -= movement.x;
+
+		if( cam ) cam.fieldOfView = zoom;
+	}
+}
