@@ -1,4 +1,4 @@
-// Stand-in for Lean Touch: the touch screen's gestures, raised by the example and the tests as the screen would.
+// Stand-in for Lean Touch: gestures that the example and tests raise as a touch screen would.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
