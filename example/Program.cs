@@ -20,6 +20,8 @@ Frames( 2, "Drag and pinch" );
 LeanTouch.OnFingerTap( new LeanFinger() );
 LeanTouch.OnFingerTap( new LeanFinger() );
 Frames( 8, "Double tap" );
+Input.mouseScrollDelta = new Vector2( 0f, 1f );
+Frames( 3, "Mouse wheel" );
 scene.carBody.FadeTo( new Material { name = "red paint" } );
 Console.WriteLine( $"Body: {scene.carBody.GetComponent<Renderer>().material.name}" );
 scene.doors.SoundOpen();

@@ -138,6 +138,7 @@ public class TouchCameraBase : MonoBehaviour
 
 	void CheckMouse()
 	{
+		movement.z -= Input.mouseScrollDelta.y * mouseZoomSpeed;
 	}
 
 

@@ -33,7 +33,7 @@ public class Component : Object {
 	public Transform transform => gameObject.transform;
 	public T GetComponent<T>() where T : Component => gameObject.components.OfType<T>().FirstOrDefault();
 	public T GetComponentInChildren<T>() where T : Component => GetComponent<T>() ?? GameObject.all.Where( g => g.transform.parent == transform )
-		.Select( g => g.transform.GetComponentInChildren<T>() ).FirstOrDefault( c => c != null );
+		.Select( g => g.transform.GetComponentInChildren<T>() ).FirstOrDefault( c => c );
 }
 
 public class Transform : Component {
@@ -93,8 +93,9 @@ public enum KeyCode { None, Escape }
 public enum RuntimePlatform { LinuxPlayer, Android }
 
 public static class Input {
-	/// Set by the caller for one frame; RunFrame clears it after it.
+	/// Set by the caller for one frame; RunFrame clears them after it.
 	public static KeyCode keyUp;
+	public static Vector2 mouseScrollDelta;
 	public static bool GetKeyUp( KeyCode key ) => key == keyUp;
 }
 
@@ -114,6 +115,7 @@ public static class Application {
 			b.Send( "Update" );
 		}
 		Input.keyUp = KeyCode.None;
+		Input.mouseScrollDelta = default;
 	}
 }
 }

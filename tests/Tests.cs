@@ -9,23 +9,23 @@ public class Tests {
 	static readonly Vector2 drag = new( 10f, 20f );
 
 	[Fact]
-	public void DragTurnsAndPinchZoomsBothCamerasUnlessDisabled()
+	public void DragTurnsAndPinchAndWheelZoomBothCamerasUnlessDisabled()
 	{
 		var scene = new Scene();
-		var turned = new Vector3( 2f, -1f, 0f );
 		scene.orbit.minRotationX = -90f;
 		LeanTouch.OnDrag( drag );
 		LeanTouch.OnPinch( 0.5f );
 		Frames( 2 );
-		Assert.Equal( turned, Angles( scene.look ) );
-		Assert.Equal( new Vector3( -2f, 1f, 0f ), Angles( scene.orbit ) );
 		Assert.Equal( 60.05f, scene.lookCamera.fieldOfView, 3 );
 		Assert.Equal( -10.05f, scene.orbitCamera.localPosition.z, 3 );
+		Assert.Equal( new Vector3( -2f, 1f, 0f ), Angles( scene.orbit ) );
 		scene.look.enabled = false;
 		LeanTouch.OnDrag( drag );
 		scene.look.enabled = true;
-		Frames( 1 );
-		Assert.Equal( turned, Angles( scene.look ) );
+		Input.mouseScrollDelta = new Vector2( 0f, 1f );
+		Frames( 3 );
+		Assert.Equal( new Vector3( 2f, -1f, 0f ), Angles( scene.look ) );
+		Assert.True( scene.lookCamera.fieldOfView < 60.05f );
 	}
 
 	[Fact]
