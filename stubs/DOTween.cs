@@ -25,8 +25,8 @@ public class DOTween : MonoBehaviour {
 
 	static Tween Add( Tween tween )
 	{
-		if( tweens == null ) new GameObject().AddComponent<DOTween>();
-		( tweens ??= new() ).Add( tween );
+		if( tweens == null ) { tweens = new(); new GameObject().AddComponent<DOTween>(); }
+		tweens.Add( tween );
 		return tween;
 	}
 
