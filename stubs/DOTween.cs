@@ -30,7 +30,7 @@ public class DOTween : MonoBehaviour {
 		return tween;
 	}
 
-	/// After its delay, each tween moves its value the frame's share of the way left.
+	/// After its delay, a tween moves the frame's share of the way left.
 	void Update() => tweens.RemoveAll( t => {
 		if( ( t.delay -= Time.deltaTime ) > 0f ) return false;
 		float share = t.duration > Time.deltaTime ? Time.deltaTime / t.duration : 1f;

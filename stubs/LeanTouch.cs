@@ -1,4 +1,4 @@
-// Stand-in for Lean Touch: gestures that the example and tests raise as a touch screen would.
+// Stand-in for Lean Touch: gestures that the example and tests raise.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -47,7 +47,7 @@ public class MonoBehaviour : Component {
 	internal bool started;
 	public bool enabled { get => isEnabled; set { if( isEnabled != value ) Send( ( isEnabled = value ) ? "OnEnable" : "OnDisable" ); } }
 
-	/// Calls the first method of that name, walking up from this type, as the engine does.
+	/// Calls the first method of that name, from this type up.
 	internal void Send( string message )
 	{
 		for( var t = GetType(); t != null; t = t.BaseType ) {
@@ -93,7 +93,7 @@ public enum KeyCode { None, Escape }
 public enum RuntimePlatform { LinuxPlayer, Android }
 
 public static class Input {
-	/// Set by the caller for one frame; RunFrame clears them after it.
+	/// Set for one frame; RunFrame clears them.
 	public static KeyCode keyUp;
 	public static Vector2 mouseScrollDelta;
 	public static bool GetKeyUp( KeyCode key ) => key == keyUp;
