@@ -41,7 +41,7 @@ public class TouchCameraBase : MonoBehaviour
 	protected UpdateBase updateBase;
 
 	
-	void Start()
+	protected virtual void Start()
 	{
 		rotation = transform.localRotation.eulerAngles;
 	}

@@ -10,8 +10,9 @@ public class TouchCameraLook : TouchCameraBase
 	private Camera cam;
 
 
-	void Start()
+	protected override void Start()
 	{
+		base.Start();
 		cam = GetComponent<Camera>();
 		// Zoom is the field of view here, so min/max zoom are degrees.
 		zoom = cam.fieldOfView;

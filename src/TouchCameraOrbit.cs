@@ -10,8 +10,9 @@ public class TouchCameraOrbit : TouchCameraBase
 	private Transform cameraTransform;
 
 
-	void Start()
+	protected override void Start()
 	{
+		base.Start();
 		cameraTransform = GetComponentInChildren<Camera>().transform;
 		// Zoom is the camera's distance behind this pivot along its local z.
 		zoom = -cameraTransform.localPosition.z;

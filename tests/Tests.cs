@@ -2,7 +2,7 @@ using Lean;
 using UnityEngine;
 using Xunit;
 
-// One class, so the tests run one at a time: the stand-ins keep static state.
+// One class, so tests that share static state run one at a time.
 public class Tests {
 	static void Frames( int count ) { for( int i = 0; i < count; i++ ) Application.RunFrame( 0.1f ); }
 	static Vector3 Angles( Component c ) => c.transform.localRotation.eulerAngles;
@@ -13,18 +13,19 @@ public class Tests {
 	{
 		var scene = new Scene();
 		scene.orbit.minRotationX = -90f;
+		scene.look.transform.localRotation = scene.orbit.transform.localRotation = Quaternion.Euler( new( 0f, 30f, 0f ) );
 		LeanTouch.OnDrag( drag );
 		LeanTouch.OnPinch( 0.5f );
 		Frames( 2 );
 		Assert.Equal( 60.05f, scene.lookCamera.fieldOfView, 3 );
 		Assert.Equal( -10.05f, scene.orbitCamera.localPosition.z, 3 );
-		Assert.Equal( new Vector3( -2f, 1f, 0f ), Angles( scene.orbit ) );
+		Assert.Equal( new Vector3( -2f, 31f, 0f ), Angles( scene.orbit ) );
 		scene.look.enabled = false;
 		LeanTouch.OnDrag( drag );
 		scene.look.enabled = true;
 		Input.mouseScrollDelta = new Vector2( 0f, 1f );
 		Frames( 3 );
-		Assert.Equal( new Vector3( 2f, -1f, 0f ), Angles( scene.look ) );
+		Assert.Equal( new Vector3( 2f, 29f, 0f ), Angles( scene.look ) );
 		Assert.True( scene.lookCamera.fieldOfView < 60.05f );
 	}
 
