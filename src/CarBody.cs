@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class CarBody : MonoBehaviour {
 
-	public void FadeTo( Material toMatetial ) 
+	public void FadeTo( Material toMaterial ) 
 	{
 		// Needs a Renderer here. The new material applies at once.
 		Renderer r = GetComponent<Renderer>();
-		r.material = toMatetial;
+		r.material = toMaterial;
 
 
 
